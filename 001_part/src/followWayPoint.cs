@@ -9,7 +9,7 @@ public class followWayPoint : MonoBehaviour
 {
 	  public Transform[] spawnPointsArray;
 	  private Transform spawnPoints;
-	  private UnityScript.Lang.Array waypoint;
+	  private UnityScript.Lang.Array waypoint = new UnityScript.Lang.Array();
 	  private float mesafe;
 	  private int sayac;
 	  public int hiz;

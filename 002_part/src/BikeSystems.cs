@@ -95,6 +95,10 @@ public class BikeSystems : MonoBehaviour
             }
 
         }
+        if (col.gameObject.CompareTag("Enemy"))
+        {
+            isFail = true;
+        }
 
     }
     void OnCollisionStay(Collision col)

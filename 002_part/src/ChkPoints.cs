@@ -202,6 +202,7 @@ public class ChkPoints : MonoBehaviour {
         Debug.Log(x + " Number of checkpoints in loaded level");
         pnl_onscreen.SetActive(true);
         Cnv_controls.SetActive(true);
+        StartCoroutine(InitialWait());
     }
 
  

@@ -116,6 +116,7 @@ Cnv_controls.SetActive(true);
 }
 
 public void RateUsURL(){
+    Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.drivinggame");
 }
 
 

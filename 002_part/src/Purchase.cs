@@ -35,7 +35,7 @@ float[] bikePosY = new float[6];
 
 	void Start () {
 
-        int scr = PlayerPrefs.GetInt("PlayerScore");
+        int scr = PlayerPrefs.GetInt("db_score");
         _totalScore.text = scr.ToString();
 
 
@@ -73,7 +73,7 @@ float[] bikePosY = new float[6];
 
 
     public void rateUrl(){
-      
+        Application.OpenURL("https://play.google.com/store/apps/details?id=com.example.drivinggame");
     }
 
     void Fun_MainPanelbuttons_On(){
@@ -121,7 +121,7 @@ float[] bikePosY = new float[6];
     }
 
     void ButtonShowing(){
-        int scr = PlayerPrefs.GetInt("PlayerScore") ;
+        int scr = PlayerPrefs.GetInt("db_score") ;
         BuyHeli = PlayerPrefs.GetInt(players[nextVal].name);
         print(nextVal +"Next---buyheli:"+BuyHeli);
         print(players[nextVal].name);
@@ -153,7 +153,7 @@ float[] bikePosY = new float[6];
 
 
     public void Fun_show(){
-        int scr = PlayerPrefs.GetInt("PlayerScore") ;
+        int scr = PlayerPrefs.GetInt("db_score") ;
         // Only chooses the dialog. The score is checked again in Fun_Buy before anything is spent.
         if(scr>=heliPrice[nextVal]){
              Cnv_buy.SetActive(true);
@@ -186,11 +186,11 @@ float[] bikePosY = new float[6];
     }
 
     public void Fun_Buy(){
-        int scr = PlayerPrefs.GetInt("PlayerScore") ;
+        int scr = PlayerPrefs.GetInt("db_score") ;
 		if (scr >= heliPrice [nextVal]) 
         {
             scr = scr - heliPrice[nextVal];
-            PlayerPrefs.SetInt("PlayerScore", scr);
+            PlayerPrefs.SetInt("db_score", scr);
 			PlayerPrefs.SetInt(players[nextVal].name,1);
 			BuyHeli =PlayerPrefs.GetInt(players[nextVal].name);
 

@@ -13,6 +13,7 @@ public class RateUs : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		RateUsWindow.SetActive (false);
+		StartCoroutine (wait ());
 	}
 	
 	IEnumerator wait(){
