@@ -1,36 +1,15 @@
-using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Program;
 
 public class BikeTests : Scene
 {
-    BikeSystems bike;
-
-    // The bike run's scene: the bike with its texts and panels, and the camera that resets it.
-    void BuildBikeRun()
-    {
-        GameObject rider = Thing("Bike");
-        BikeCamera bikeCamera = Thing("Camera").AddComponent<BikeCamera>();
-        bikeCamera.bike = rider.transform;
-        bike = rider.AddComponent<BikeSystems>();
-        bike.bikeCam = bikeCamera;
-        bike.scoreText = Label("Score");
-        bike._scorScreen = Label("ScoreScreen");
-        bike._timetext = Label("Best");
-        bike.highScore = Label("HighScore");
-        bike.failureTotalScoreText = Label("Total");
-        bike.Pnl_Failure = Thing("Pnl_Failure");
-        bike.Pnl_Pause = Thing("Pnl_Pause");
-        bike.Pnl_OnScreen = Thing("Pnl_OnScreen");
-        bike.Cnv_controls = Thing("Cnv_controls");
-        Engine.Frame(0.02f);
-    }
-
     [Fact]
     public void WallResetsTheBikeOnlyWhenHeadingMoreThan60DegreesOff()
     {
-        BuildBikeRun();
+        BikeSystems bike = BuildBikeRun();
+        Engine.Frame(0.02f);
         GameObject wall = Thing("Wall", "Wall");
 
         bike.transform.rotation = Quaternion.Euler(0, 90, 0);
@@ -45,7 +24,8 @@ public class BikeTests : Scene
     [Fact]
     public void EnemyEndsTheRunAddingItsScoreAndKeepingTheBest()
     {
-        BuildBikeRun();
+        BikeSystems bike = BuildBikeRun();
+        Engine.Frame(0.02f);
         bike.transform.position = new Vector3(0, 0, 101);
         Engine.Frame(0.1f);
         Assert.Equal("50", bike.scoreText.text);
@@ -61,7 +41,8 @@ public class BikeTests : Scene
         Assert.Equal("50", bike.highScore.text);
 
         SceneManager.LoadScene("BikeRun");
-        BuildBikeRun();
+        bike = BuildBikeRun();
+        Engine.Frame(0.02f);
         Assert.Equal("50", bike._timetext.text);
         bike.transform.position = new Vector3(0, 0, 40);
         bike.gameObject.SendMessage("OnCollisionEnter", new Collision(Thing("Car", "Enemy")));
@@ -76,7 +57,8 @@ public class BikeTests : Scene
     public void PausePlayAndRestart()
     {
         SceneManager.LoadScene("BikeRun");
-        BuildBikeRun();
+        BikeSystems bike = BuildBikeRun();
+        Engine.Frame(0.02f);
         bike.PauseButton();
         Assert.True(bike.Pnl_Pause.activeSelf);
         Assert.Equal(0, Time.timeScale);
@@ -91,45 +73,25 @@ public class BikeTests : Scene
     [Fact]
     public void TrackAddsRoomsAheadAndDestroysThoseBehindTheCamera()
     {
-        GameObject prefab = Thing("Room");
-        Thing("GameObject", parent: prefab.transform).transform.localScale = new Vector3(1, 1, 50);
-        GameObject first = (GameObject)Object.Instantiate(prefab);
-        Script track = Thing("Rider").AddComponent<Script>();
-        track.cam = Thing("Camera");
-        track.prefab = new[] { prefab };
-        track.currentPlanes = new List<GameObject> { first };
+        BikeSystems bike = BuildBikeRun();
+        Script track = bike.gameObject.GetComponent<Script>();
+        GameObject first = track.currentPlanes[0];
         Engine.Frame(0.1f);
-        Assert.Equal(50, track.currentPlanes[1].transform.position.z);
+        Assert.Equal(2, track.currentPlanes.Count);
+        Assert.Contains(track.currentPlanes[1].transform.position.z, new[] { 50f, 80f });
 
-        track.cam.transform.position = new Vector3(0, 0, 101);
+        bike.transform.position = new Vector3(0, 0, 200);
         Engine.Frame(0.1f);
         Assert.False(first);
         Assert.DoesNotContain(first, track.currentPlanes);
     }
 
-    static GameObject[] Set(int size)
-    {
-        GameObject[] set = new GameObject[size];
-        for (int i = 0; i < size; i++)
-        {
-            set[i] = Thing("Thing" + i);
-        }
-        return set;
-    }
-
     [Fact]
     public void OneObjectOfEachSetShows()
     {
-        HurdleRandomizer hurdles = Thing("Hurdles").AddComponent<HurdleRandomizer>();
-        hurdles.hurdleRandomizer = Set(3);
-        Randomizer parts = Thing("Parts").AddComponent<Randomizer>();
-        parts.Part2 = Set(3);
-        TrafficSystem traffic = Thing("Traffic").AddComponent<TrafficSystem>();
-        traffic.vehicles1 = Set(3);
-        traffic.vehicles2 = Set(3);
-        traffic.vehicles3 = Set(3);
+        var props = BuildProps();
         Engine.Frame(0.1f);
-        foreach (GameObject[] set in new[] { hurdles.hurdleRandomizer, parts.Part2, traffic.vehicles1, traffic.vehicles2, traffic.vehicles3 })
+        foreach (GameObject[] set in new[] { props.hurdles.hurdleRandomizer, props.parts.Part2, props.traffic.vehicles1, props.traffic.vehicles2, props.traffic.vehicles3 })
         {
             Assert.Single(set, thing => thing.activeSelf);
         }
@@ -138,20 +100,23 @@ public class BikeTests : Scene
     [Fact]
     public void TheShownTrainMovesItsWay()
     {
-        TrainMover crossing = Thing("Crossing").AddComponent<TrainMover>();
-        crossing.trains = Set(2);
-        Engine.Frame(0.1f);
-        GameObject shown = System.Array.Find(crossing.trains, train => train.activeSelf);
-        Assert.Single(crossing.trains, train => train.activeSelf);
-        float x = shown.transform.position.x;
-        Engine.Frame(0.1f);
-        Assert.Equal(shown == crossing.trains[0] ? 0.1f : -0.1f, shown.transform.position.x - x, 4);
+        // The train is picked at random: enough crossings to see both.
+        for (int crossing = 0; crossing < 20; crossing++)
+        {
+            Engine.Reset();
+            GameObject[] trains = BuildProps().crossing.trains;
+            Engine.Frame(0.1f);
+            GameObject shown = Assert.Single(trains, train => train.activeSelf);
+            float x = shown.transform.position.x;
+            Engine.Frame(0.1f);
+            Assert.Equal(shown == trains[0] ? 0.1f : -0.1f, shown.transform.position.x - x, 4);
+        }
     }
 
     [Fact]
     public void RotateTurnsAtASeventhOfItsZRate()
     {
-        Rotate pickup = Thing("Coin").AddComponent<Rotate>();
+        Rotate pickup = BuildProps().pickup;
         Engine.Frame(1);
         Assert.Equal(20, pickup.transform.eulerAngles.z, 3);
     }

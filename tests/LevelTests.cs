@@ -1,51 +1,23 @@
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
+using static Program;
 
 public class LevelTests : Scene
 {
-    GameObject car;
-    ChkPoints route;
-    GameObject[] points;
-    Transform arrow;
-
-    // Level 4's route: two checkpoints and the parking spot, the car that drives it, and the arrow.
-    void BuildRoute()
-    {
-        PlayerPrefs.SetInt("CurrentLevel", 4);
-        points = new[] { Thing("CheckPoint1", "CheckPoint"), Thing("CheckPoint2", "CheckPoint"), Thing("Parking", "Parking") };
-        points[0].transform.position = new Vector3(10, 0, 0);
-        points[1].transform.position = new Vector3(0, 0, -10);
-        car = Thing("Car");
-        route = car.AddComponent<ChkPoints>();
-        route.Cnv_controls = Thing("Cnv_controls");
-        route.pnl_onscreen = Thing("Pnl_OnScreen");
-        route.level4 = points;
-        LookAt pointer = Thing("Pointer").AddComponent<LookAt>();
-        arrow = pointer.Arrow = Thing("Arrow").transform;
-        pointer.level4 = points;
-        Engine.Frame(0);
-    }
-
-    static bool[] Shown(GameObject[] set)
-    {
-        return System.Array.ConvertAll(set, thing => thing.activeSelf);
-    }
-
     [Fact]
     public void LevelShowsThePickedVehicleAndItsButtonsLoadScenes()
     {
         SceneManager.LoadScene("Level4");
         Purchase.nextVal = 1;
-        GameObject[] vehicles = { Thing("Car"), Thing("Jeep"), Thing("Truck") };
-        gameplay level = Thing("Gameplay").AddComponent<gameplay>();
-        level.Player = vehicles;
+        gameplay level = BuildVehicles();
         Engine.Frame(0);
-        Assert.Equal(new[] { false, true, false }, Shown(vehicles));
+        Assert.Equal("Jeep", Showing(level.Player));
 
+        GameObject jeep = level.Player[1];
         level.Fun_Restart();
         Assert.Equal("Level4", SceneManager.GetActiveScene().name);
-        Assert.False(vehicles[1]);
+        Assert.False(jeep);
 
         Time.timeScale = 0;
         level.Fun_NextLevel();
@@ -56,8 +28,11 @@ public class LevelTests : Scene
     [Fact]
     public void CheckpointsShowInTurnAndParkingEndsTheLevelOnlyAfterThem()
     {
-        BuildRoute();
-        Assert.Equal(new[] { true, false, false }, Shown(points));
+        ChkPoints route = BuildRoute(BuildTimer(60));
+        GameObject car = route.gameObject;
+        GameObject[] points = route.level4;
+        Engine.Frame(0);
+        Assert.Equal("CheckPoint1", Showing(points));
         Engine.Frame(0.5f);
         Assert.Equal(0, Time.timeScale);
         route.InstructionOk();
@@ -66,10 +41,10 @@ public class LevelTests : Scene
         Touch(car, points[2]);
         Assert.False(GameTordadex.completed);
         Touch(car, points[0]);
-        Assert.Equal(new[] { false, true, false }, Shown(points));
+        Assert.Equal("CheckPoint2", Showing(points));
         Engine.Frame(0.1f);
         Touch(car, points[1]);
-        Assert.Equal(new[] { false, false, true }, Shown(points));
+        Assert.Equal("Parking", Showing(points));
         Engine.Frame(0.1f);
         Touch(car, points[2]);
         Assert.True(GameTordadex.completed);
@@ -81,10 +56,11 @@ public class LevelTests : Scene
     [Fact]
     public void ArrowTurnsToTheActiveCheckpoint()
     {
-        BuildRoute();
+        ChkPoints route = BuildRoute(BuildTimer(60));
+        Transform arrow = route.gameObject.GetComponent<LookAt>().Arrow;
         Engine.Frame(0.1f);
         Assert.Equal(90, arrow.eulerAngles.y, 2);
-        Touch(car, points[0]);
+        Touch(route.gameObject, route.level4[0]);
         Engine.Frame(0.1f);
         Assert.Equal(180, arrow.eulerAngles.y, 2);
     }
@@ -93,6 +69,7 @@ public class LevelTests : Scene
     public void TimerCountsDownPausesAndFailsTheLevelAtZero()
     {
         GameTordadex game = BuildTimer(3);
+        Engine.Frame(0);
         Engine.Frame(2.8f);
         Assert.Equal("1", game._time.text);
 
@@ -114,22 +91,9 @@ public class LevelTests : Scene
     [Fact]
     public void OpponentsTakeTheirLevelsRoutesAndLoop()
     {
-        PlayerPrefs.SetInt("CurrentLevel", 4);
-        Transform[] routes = { Thing("Route0").transform, Thing("Route1").transform };
-        routes[0].position = new Vector3(0, 0, 3);
-        routes[1].position = new Vector3(0, 0, -3);
-        Transform[] stops = { routes[0], Thing("A", parent: routes[0]).transform, Thing("B", parent: routes[0]).transform };
-        stops[1].position = new Vector3(3, 0, 3);
-        stops[2].position = new Vector3(3, 0, 0);
-        routes[0].gameObject.SetActive(false);
-        routes[1].gameObject.SetActive(false);
-        followWayPoint[] opponents = { Thing("Oponent4").AddComponent<followWayPoint>(), Thing("Oponent3").AddComponent<followWayPoint>() };
-        foreach (followWayPoint opponent in opponents)
-        {
-            opponent.spawnPointsArray = routes;
-            opponent.hiz = 2;
-        }
-
+        followWayPoint[] opponents = BuildOpponents();
+        Transform route = opponents[0].spawnPointsArray[0];
+        Transform[] stops = { route, route.FindChild("A"), route.FindChild("B") };
         string reached = "";
         for (int frame = 0; frame < 60; frame++)
         {
@@ -149,32 +113,26 @@ public class LevelTests : Scene
     [Fact]
     public void ThirdBonusOrParkingShowsLevelUpAndAFallLevelFailed()
     {
-        popUpWindow window = Thing("PopUps").AddComponent<popUpWindow>();
-        window.levelUpPopUp = Thing("LevelUp");
-        window.levelFailedPopUp = Thing("LevelFailed");
-        window.levelUpPopUp.SetActive(false);
-        window.levelFailedPopUp.SetActive(false);
-        GameObject player = Thing("Car");
-        player.AddComponent<PopUpShow>();
+        popUpWindow popUps = BuildPopUps();
+        GameObject car = BuildRoute(BuildTimer(60)).gameObject;
         Engine.Frame(0);
 
         GameObject bonus = Thing("Star", "bonus");
-        player.SendMessage("OnCollisionEnter", new Collision(bonus));
-        Touch(player, bonus);
-        Assert.False(window.levelUpPopUp.activeSelf);
-        player.SendMessage("OnCollisionEnter", new Collision(bonus));
-        Assert.True(window.levelUpPopUp.activeSelf);
-        Assert.True(window.gameEnd);
+        car.SendMessage("OnCollisionEnter", new Collision(bonus));
+        Touch(car, bonus);
+        Assert.False(popUps.levelUpPopUp.activeSelf);
+        car.SendMessage("OnCollisionEnter", new Collision(bonus));
+        Assert.True(popUps.levelUpPopUp.activeSelf);
+        Assert.True(popUps.gameEnd);
 
-        player.SendMessage("OnCollisionEnter", new Collision(Thing("Edge", "fall")));
-        Assert.True(window.levelFailedPopUp.activeSelf);
+        car.SendMessage("OnCollisionEnter", new Collision(Thing("Cliff", "fall")));
+        Assert.True(popUps.levelFailedPopUp.activeSelf);
     }
 
     [Fact]
     public void RatePromptShowsOnceARunAfterFiveSeconds()
     {
-        RateUs prompt = Thing("RateUs").AddComponent<RateUs>();
-        prompt.RateUsWindow = Thing("RateUsWindow");
+        RateUs prompt = BuildRatePrompt();
         Engine.Frame(0);
         Engine.Frame(4);
         Assert.False(prompt.RateUsWindow.activeSelf);
@@ -186,8 +144,7 @@ public class LevelTests : Scene
         Assert.Equal(1, Time.timeScale);
 
         SceneManager.LoadScene("Level4");
-        prompt = Thing("RateUs").AddComponent<RateUs>();
-        prompt.RateUsWindow = Thing("RateUsWindow");
+        prompt = BuildRatePrompt();
         Engine.Frame(0);
         Engine.Frame(5);
         Assert.False(prompt.RateUsWindow.activeSelf);
