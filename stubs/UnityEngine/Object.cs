@@ -1,5 +1,6 @@
-// A plain stand-in for the Unity engine: objects, components and behaviours, with only what the
-// game's scripts and the host's part call.
+// A plain stand-in for the Unity engine: objects (Instantiate copies an object and its children,
+// not their components), components and behaviours, with only what the game's scripts and the
+// host's part call.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -95,10 +96,6 @@ namespace UnityEngine
             copy.transform.localPosition = transform.localPosition;
             copy.transform.localRotation = transform.localRotation;
             copy.transform.localScale = transform.localScale;
-            foreach (Component component in components.Skip(1))
-            {
-                copy.components.Add(component.CopyTo(copy));
-            }
             foreach (Transform child in transform)
             {
                 child.gameObject.Copy(copy.transform);
@@ -149,13 +146,6 @@ namespace UnityEngine
                 Collect(child, found);
             }
         }
-
-        internal virtual Component CopyTo(GameObject owner)
-        {
-            Component copy = (Component)MemberwiseClone();
-            copy.gameObject = owner;
-            return copy;
-        }
     }
 
     public class Behaviour : Component
@@ -176,14 +166,6 @@ namespace UnityEngine
         public static void print(object message)
         {
             Debug.Log(message);
-        }
-
-        internal override Component CopyTo(GameObject owner)
-        {
-            MonoBehaviour copy = (MonoBehaviour)base.CopyTo(owner);
-            copy.awake = false;
-            copy.started = false;
-            return copy;
         }
     }
 
