@@ -13,9 +13,10 @@ public static class Program
     public static void Main()
     {
         Shop(buy: false);
-        Level(firstRun: true);
+        Level(1);
         Shop(buy: true);
-        Level(firstRun: false);
+        Level(2);
+        Level(3);
         BikeRun();
     }
 
@@ -40,23 +41,29 @@ public static class Program
             Engine.Frame(0.1f);
             Say("shop: Watch later closes it " + !shop.Cnv_notEnough.activeSelf + "; back to " + Showing(shop.players));
             shop.rateUrl();
+            shop.Fun_Home();
+            return;
         }
-        else
-        {
-            shop.Fun_Next();
-            Engine.Frame(0.1f);
-            shop.Fun_show();
-            Say("shop: " + Showing(shop.players) + ", buy dialog " + shop.Cnv_buy.activeSelf);
-            shop.Fun_Buy();
-            Say("shop: bought " + shop.players[1].name + " " + PlayerPrefs.GetInt("Jeep") + ", total score " + shop._totalScore.text);
-        }
+        shop.Fun_Next();
+        Engine.Frame(0.1f);
+        shop.Fun_show();
+        Say("shop: " + Showing(shop.players) + ", buy dialog " + shop.Cnv_buy.activeSelf);
+        shop.Fun_DontBuy();
+        Say("shop: Don't buy closes it " + !shop.Cnv_buy.activeSelf);
+        shop.Fun_show();
+        shop.Fun_Buy();
+        Say("shop: bought " + shop.players[1].name + " " + PlayerPrefs.GetInt("Jeep") + ", total score " + shop._totalScore.text);
         shop.Fun_PlayMadlevel();
     }
 
-    static void Level(bool firstRun)
+    // Run 1 is won, run 2 runs out of time, and run 3, after Restart, meets an enemy.
+    static void Level(int run)
     {
-        PlayerPrefs.SetInt("CurrentLevel", 4);
-        SceneManager.LoadScene("Level4");
+        if (run < 3)
+        {
+            PlayerPrefs.SetInt("CurrentLevel", 4);
+            SceneManager.LoadScene("Level4");
+        }
         GameTordadex game = BuildTimer(20);
         ChkPoints route = BuildRoute(game);
         gameplay level = BuildVehicles();
@@ -70,7 +77,7 @@ public static class Program
         Say("level 4: instructions, time scale " + Time.timeScale);
         route.InstructionOk();
         Say("level 4: OK, time scale " + Time.timeScale);
-        if (firstRun)
+        if (run == 1)
         {
             Touch(car, route.level4[2]);
             Say("level 4: parking too early, completed " + GameTordadex.completed);
@@ -101,6 +108,17 @@ public static class Program
             level.Fun_NextLevel();
             return;
         }
+        if (run == 3)
+        {
+            car.SendMessage("OnCollisionEnter", new Collision(Thing("Bus", "Enemy")));
+            Say("level 4: hit by a bus, failure panel " + game.Pnl_Failure.activeSelf + ", time scale " + Time.timeScale);
+            Touch(car, Thing("Truck", "Enemy"));
+            Engine.Frame(0.1f);
+            Say("level 4: trigger by a truck, failure panel " + game.Pnl_Failure.activeSelf + ", time scale " + Time.timeScale + ", music muted " + game.gaimplay.mute);
+            level.RateUs();
+            level.Mainmenu();
+            return;
+        }
         car.SendMessage("OnCollisionEnter", new Collision(Thing("ParkSpot", "park")));
         Say("level 4: park pop-up, level-up " + popUps.levelUpPopUp.activeSelf);
         car.SendMessage("OnCollisionEnter", new Collision(Thing("Cliff", "fall")));
@@ -111,7 +129,6 @@ public static class Program
         }
         Say("level 4: time " + game._time.text + ", failure panel " + game.Pnl_Failure.activeSelf + ", controls " + game.Cnv_controls.activeSelf + ", time scale " + Time.timeScale + ", rate prompt again " + prompt.RateUsWindow.activeSelf);
         level.Fun_Restart();
-        level.Mainmenu();
     }
 
     static void BikeRun()
@@ -149,6 +166,7 @@ public static class Program
         bike.RateUs();
         bike.Fun_Restart();
         Say("bike run: restarted " + SceneManager.GetActiveScene().name + ", time scale " + Time.timeScale);
+        bike.Mainmenu();
     }
 
     public static Purchase BuildShop()
@@ -191,10 +209,10 @@ public static class Program
         return level;
     }
 
-    // The level's timer and panels, with level 4's seconds.
+    // The player's car with the level's timer and panels, given level 4's seconds.
     public static GameTordadex BuildTimer(float seconds)
     {
-        GameTordadex game = Thing("GameManager").AddComponent<GameTordadex>();
+        GameTordadex game = Thing("Player").AddComponent<GameTordadex>();
         game.gaimplay = Thing("Music").AddComponent<AudioSource>();
         game.Pnl_Success = Thing("Pnl_Success");
         game.Pnl_Failure = Thing("Pnl_Failure");
@@ -209,14 +227,14 @@ public static class Program
         return game;
     }
 
-    // Level 4's route: two checkpoints and the parking spot, and the car with its arrow.
+    // Level 4's route: two checkpoints and the parking spot, and the car's arrow.
     public static ChkPoints BuildRoute(GameTordadex game)
     {
         GameObject[] points = { Thing("CheckPoint1", "CheckPoint"), Thing("CheckPoint2", "CheckPoint"), Thing("Parking", "Parking") };
         points[0].transform.position = new Vector3(10, 0, 0);
         points[1].transform.position = new Vector3(0, 0, -10);
         points[2].transform.position = new Vector3(-10, 0, 0);
-        GameObject car = Thing("Player");
+        GameObject car = game.gameObject;
         ChkPoints route = car.AddComponent<ChkPoints>();
         route.Cnv_controls = game.Cnv_controls;
         route.pnl_onscreen = game.Pnl_OnScreen;
