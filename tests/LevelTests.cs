@@ -89,6 +89,20 @@ public class LevelTests : Scene
     }
 
     [Fact]
+    public void EnemyContactFailsTheLevelSoParkingAfterItScoresNothing()
+    {
+        GameTordadex game = BuildTimer(60);
+        Engine.Frame(0);
+        game.gameObject.SendMessage("OnCollisionEnter", new Collision(Thing("Bus", "Enemy")));
+        GameTordadex.completed = true;
+        Engine.Frame(1);
+        Engine.Frame(1);
+        Assert.True(game.Pnl_Failure.activeSelf);
+        Assert.False(game.Pnl_Success.activeSelf);
+        Assert.Equal(0, PlayerPrefs.GetInt("db_score"));
+    }
+
+    [Fact]
     public void OpponentsTakeTheirLevelsRoutesAndLoop()
     {
         followWayPoint[] opponents = BuildOpponents();

@@ -87,9 +87,8 @@ void Update()
 
 void OnCollisionEnter(Collision col)
 {
-	// Unlike Fail(), this leaves timeScale and the gameplay audio untouched.
 	if (col.gameObject.tag == "Enemy") {
-		Pnl_Failure.SetActive (true);
+		Fail();
         Debug.Log("Don't you dare!!!");  
 	}
 }
