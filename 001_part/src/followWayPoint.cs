@@ -10,8 +10,8 @@ public class followWayPoint : MonoBehaviour
 	  public Transform[] spawnPointsArray;
 	  private Transform spawnPoints;
 	  private UnityScript.Lang.Array waypoint = new UnityScript.Lang.Array();
-	  private float mesafe;
-	  private int sayac;
+	  private float distance;
+	  private int waypointIndex;
 	  public int hiz;
 	  public Vector3 hi = Vector3.forward;
 	  private int inputIndexLevel;
@@ -105,21 +105,20 @@ public class followWayPoint : MonoBehaviour
 	
 	public void Update ()
 	{
-		Transform[] children = null;
 		// This list includes the route root itself at index 0, followed by all descendants, so the
 		// root is also a target.
-		children = spawnPoints.GetComponentsInChildren<Transform>();
-		mesafe = Vector3.Distance(transform.position, children[sayac].position);
-		transform.LookAt(children[sayac].position);
+		Transform[] children = spawnPoints.GetComponentsInChildren<Transform>();
+		distance = Vector3.Distance(transform.position, children[waypointIndex].position);
+		transform.LookAt(children[waypointIndex].position);
 		// The step does not depend on frame rate. With hi as forward and hiz 50, it moves 0.02
 		// units along local forward each frame.
-		transform.Translate((hi / hiz));
+		transform.Translate(hi / hiz);
 		// A waypoint counts as reached within 1 unit. The index moves on only from the next frame.
-		if ((mesafe <= 1)) {
-			sayac++;
+		if (distance <= 1) {
+			waypointIndex++;
 		}
-		if ((sayac >= children.Length)) {
-			sayac = 0;
+		if (waypointIndex >= children.Length) {
+			waypointIndex = 0;
 		}
 	}
 
