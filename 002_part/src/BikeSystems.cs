@@ -14,7 +14,7 @@ public class BikeSystems : MonoBehaviour
     float bikeStartingPosZ;
     float tempPosZ;
     float _time;
-    int tempScoreHolder;
+    int runScore;
 
     public GameObject Pnl_Failure;
     public GameObject Pnl_Pause;
@@ -35,8 +35,7 @@ public class BikeSystems : MonoBehaviour
     {
         AudioListener.volume = 0.75f;
         // GetInt gives 0 when no best score is saved yet.
-        int y = PlayerPrefs.GetInt("db_highScore");
-        _timetext.text = y.ToString();
+        _timetext.text = PlayerPrefs.GetInt("db_highScore").ToString();
         Pnl_Failure.SetActive(false);
         Pnl_Pause.SetActive(false);
         Pnl_OnScreen.SetActive(true);
@@ -125,12 +124,12 @@ public class BikeSystems : MonoBehaviour
 
     void ScoreCalculator()
     {
-        float tempz = gameObject.transform.position.z - bikeStartingPosZ;
+        float distanceZ = gameObject.transform.position.z - bikeStartingPosZ;
 
         // Two units of forward travel make one point, truncated, so 101 units score 50.
-        tempScoreHolder = (int)(tempz / 2);
-        scoreText.text = tempScoreHolder.ToString();
-        _scorScreen.text = tempScoreHolder.ToString();
+        runScore = (int)(distanceZ / 2);
+        scoreText.text = runScore.ToString();
+        _scorScreen.text = runScore.ToString();
     }
 
 
@@ -138,27 +137,27 @@ public class BikeSystems : MonoBehaviour
     public void ScoreSuccesss()
     {
         AudioListener.volume = 0;
-        int a = PlayerPrefs.GetInt("db_score");
+        int totalScore = PlayerPrefs.GetInt("db_score");
         // The total accumulates every finished run and is saved below.
-        a = a + tempScoreHolder;
-        int b = PlayerPrefs.GetInt("db_highScore");
+        totalScore = totalScore + runScore;
+        int bestScore = PlayerPrefs.GetInt("db_highScore");
 
         // A tie keeps the stored best.
-        if (tempScoreHolder > b)
+        if (runScore > bestScore)
         {
-            PlayerPrefs.SetInt("db_highScore", tempScoreHolder);
-            highScore.text = tempScoreHolder.ToString();
+            PlayerPrefs.SetInt("db_highScore", runScore);
+            highScore.text = runScore.ToString();
         }
         else
         {
-            highScore.text = b.ToString();
+            highScore.text = bestScore.ToString();
         }
 
-        PlayerPrefs.SetInt("db_score", a);
-        print(a.ToString());
+        PlayerPrefs.SetInt("db_score", totalScore);
+        print(totalScore.ToString());
 
 
-        failureTotalScoreText.text = a.ToString();
+        failureTotalScoreText.text = totalScore.ToString();
         Pnl_OnScreen.SetActive(false);
         Cnv_controls.SetActive(false);
 
