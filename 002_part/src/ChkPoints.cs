@@ -34,7 +34,7 @@ public class ChkPoints : MonoBehaviour {
     public GameObject[] level19;
     public GameObject[] level20;
 
-    int x=0;
+    int checkpointCount=0;
     /// <summary>
     /// Static so LookAt can read the active index without a reference. It is reset in Start because
     /// static values outlive a scene reload.
@@ -47,36 +47,36 @@ public class ChkPoints : MonoBehaviour {
     void Start () {
 
         // "CurrentLevel" is 1-based, so level 1 maps to indexLevel 0 and the level1 array. A value
-        // outside 1..20 matches no branch and leaves x at 0. Then count can never equal -1 in
+        // outside 1..20 matches no branch and leaves checkpointCount at 0. Then count can never equal -1 in
         // Update, so parking never completes the level.
         indexLevel = PlayerPrefs.GetInt("CurrentLevel");
         indexLevel = indexLevel-1;
         print("Level Manager Argument: "+indexLevel);
         isCollected=false;
-        x=0;
+        checkpointCount=0;
         count = 0;
         // Each branch hides every checkpoint and then shows only the first, so the chosen array
-        // must hold at least one entry. x keeps its length for the completion test in Update.
+        // must hold at least one entry. checkpointCount keeps its length for the completion test in Update.
         if(indexLevel == 0){
             for(int i=0;i<level1.Length; i++){
                 level1[i].SetActive(false);
             }
             level1[0].SetActive(true);
-            x = level1.Length;
+            checkpointCount = level1.Length;
         }
         else if(indexLevel == 1){
             for(int i=0;i<level2.Length; i++){
                 level2[i].SetActive(false);
                 }
                 level2[0].SetActive(true);
-                x = level2.Length;
+                checkpointCount = level2.Length;
         }
         else if(indexLevel == 2){
             for(int i=0;i<level3.Length; i++){
                 level3[i].SetActive(false);
                 }
                 level3[0].SetActive(true);
-                x = level3.Length;
+                checkpointCount = level3.Length;
         }
 
        else if(indexLevel == 3){
@@ -84,122 +84,122 @@ public class ChkPoints : MonoBehaviour {
                 level4[i].SetActive(false);
                 }
                 level4[0].SetActive(true);
-                x = level4.Length;
+                checkpointCount = level4.Length;
         }
        else if(indexLevel == 4){
             for(int i=0;i<level5.Length; i++){
                 level5[i].SetActive(false);
                 }
                 level5[0].SetActive(true);
-                x = level5.Length;
+                checkpointCount = level5.Length;
         }
         else if(indexLevel == 5){
             for(int i=0;i<level6.Length; i++){
                 level6[i].SetActive(false);
                 }
                 level6[0].SetActive(true);
-                x = level6.Length;
+                checkpointCount = level6.Length;
         }
         else if(indexLevel == 6){
             for(int i=0;i<level7.Length; i++){
                 level7[i].SetActive(false);
                 }
                 level7[0].SetActive(true);
-                x = level7.Length;
+                checkpointCount = level7.Length;
         }
         else if(indexLevel == 7){
             for(int i=0;i<level8.Length; i++){
                 level8[i].SetActive(false);
                 }
                 level8[0].SetActive(true);
-                x = level8.Length;
+                checkpointCount = level8.Length;
         }
         else if(indexLevel == 8){
             for(int i=0;i<level9.Length; i++){
                 level9[i].SetActive(false);
                 }
                 level9[0].SetActive(true);
-                x = level9.Length;
+                checkpointCount = level9.Length;
         }
         else if(indexLevel == 9){
             for(int i=0;i<level10.Length; i++){
                 level10[i].SetActive(false);
                 }
                 level10[0].SetActive(true);
-                x = level10.Length;
+                checkpointCount = level10.Length;
         }
         else if(indexLevel == 10){
             for(int i=0;i<level11.Length; i++){
                 level11[i].SetActive(false);
                 }
                 level11[0].SetActive(true);
-                x = level11.Length;
+                checkpointCount = level11.Length;
         }
         else if(indexLevel == 11){
             for(int i=0;i<level12.Length; i++){
                 level12[i].SetActive(false);
                 }
                 level12[0].SetActive(true);
-                x = level12.Length;
+                checkpointCount = level12.Length;
         }
        else if(indexLevel == 12){
             for(int i=0;i<level13.Length; i++){
                 level13[i].SetActive(false);
                 }
                 level13[0].SetActive(true);
-                x = level13.Length;
+                checkpointCount = level13.Length;
         }
        else if(indexLevel == 13){
             for(int i=0;i<level14.Length; i++){
                 level14[i].SetActive(false);
                 }
                 level14[0].SetActive(true);
-                x = level14.Length;
+                checkpointCount = level14.Length;
         }
         else if(indexLevel == 14){
             for(int i=0;i<level15.Length; i++){
                 level15[i].SetActive(false);
                 }
                 level15[0].SetActive(true);
-                x = level15.Length;
+                checkpointCount = level15.Length;
         }
         else if(indexLevel == 15){
             for(int i=0;i<level16.Length; i++){
                 level16[i].SetActive(false);
                 }
                 level16[0].SetActive(true);
-                x = level16.Length;
+                checkpointCount = level16.Length;
         }
         else if(indexLevel == 16){
             for(int i=0;i<level17.Length; i++){
                 level17[i].SetActive(false);
                 }
                 level17[0].SetActive(true);
-                x = level17.Length;
+                checkpointCount = level17.Length;
         }
         else if(indexLevel == 17){
             for(int i=0;i<level18.Length; i++){
                 level18[i].SetActive(false);
                 }
                 level18[0].SetActive(true);
-                x = level18.Length;
+                checkpointCount = level18.Length;
         }
         else if(indexLevel == 18){
             for(int i=0;i<level19.Length; i++){
                 level19[i].SetActive(false);
                 }
                 level19[0].SetActive(true);
-                x = level19.Length;
+                checkpointCount = level19.Length;
         }
         else if(indexLevel == 19){
             for(int i=0;i<level20.Length; i++){
                 level20[i].SetActive(false);
                 }
                 level20[0].SetActive(true);
-                x = level20.Length;
+                checkpointCount = level20.Length;
         }
 
-        Debug.Log(x + " Number of checkpoints in loaded level");
+        Debug.Log(checkpointCount + " Number of checkpoints in loaded level");
         pnl_onscreen.SetActive(true);
         Cnv_controls.SetActive(true);
         StartCoroutine(InitialWait());
@@ -427,11 +427,11 @@ public class ChkPoints : MonoBehaviour {
 
 
     /// <summary>
-    /// Completion is reached at count == x - 1, not at x. With x = 3 it is set after two
+    /// Completion is reached at count == checkpointCount - 1, not at checkpointCount. With 3 checkpoints it is set after two
     /// collections, while entry [2] is still the active checkpoint.
     /// </summary>
     void Update () {
-        if(count == x-1){
+        if(count == checkpointCount-1){
             isCollected = true;
         }
     }

@@ -21,7 +21,7 @@ public Text failureTotalScoreText;
 public Text _time;
 public Text _scor;
 public float[] TimeDuration; 
-int tym;
+int secondsLeft;
 int indexLevel;
 public static bool completed=false;
     public static bool isFail = false;
@@ -60,12 +60,12 @@ void Update()
 	{
     TimeDuration[indexLevel] -=Time.deltaTime;
 	// Ceil keeps the display at 1 until time is fully spent: 0.2 seconds left shows 1.
-	tym = (int)Mathf.Ceil (TimeDuration[indexLevel]);
-	_time.text = tym.ToString ();
+	secondsLeft = (int)Mathf.Ceil (TimeDuration[indexLevel]);
+	_time.text = secondsLeft.ToString ();
 	}
 
-	// After time runs out this branch runs again every frame, since tym is no longer updated.
-	if (tym <= 0) {
+	// After time runs out this branch runs again every frame, since secondsLeft is no longer updated.
+	if (secondsLeft <= 0) {
 
 		_time.text = "0";
 		Pnl_Failure.SetActive (true);
