@@ -47,8 +47,8 @@ public class ChkPoints : MonoBehaviour {
     void Start () {
 
         // "CurrentLevel" is 1-based, so level 1 maps to indexLevel 0 and the level1 array. A value
-        // outside 1..20 matches no branch and leaves checkpointCount at 0. Then count can never equal -1 in
-        // Update, so parking never completes the level.
+        // outside 1..20 matches no branch and leaves checkpointCount at 0. Then count can never
+        // equal -1 in Update, so parking never completes the level.
         indexLevel = PlayerPrefs.GetInt("CurrentLevel");
         indexLevel = indexLevel-1;
         print("Level Manager Argument: "+indexLevel);
@@ -56,7 +56,8 @@ public class ChkPoints : MonoBehaviour {
         checkpointCount=0;
         count = 0;
         // Each branch hides every checkpoint and then shows only the first, so the chosen array
-        // must hold at least one entry. checkpointCount keeps its length for the completion test in Update.
+        // must hold at least one entry. checkpointCount keeps its length for the completion test in
+        // Update.
         if(indexLevel == 0){
             for(int i=0;i<level1.Length; i++){
                 level1[i].SetActive(false);
