@@ -14,16 +14,16 @@ public class Script : MonoBehaviour {
     float nextCenter = 0;
     float width;
     float viewMinPoint;
-    int temp;
+    int prefabIndex;
 
     public List<GameObject> currentPlanes;
 
     void Start () {
     }
    
-    void AddRoom(float farthestRoomEndX,int temp)
+    void AddRoom(float farthestRoomEndZ,int prefabIndex)
     {
-        var room = (GameObject)Instantiate(prefab[temp]);
+        var room = (GameObject)Instantiate(prefab[prefabIndex]);
         room.transform.position = new Vector3(0, 0, nextCenter);
         
         currentPlanes.Add(room);
@@ -32,30 +32,30 @@ public class Script : MonoBehaviour {
     {
         List<GameObject> roomsToRemove = new List<GameObject>();
         var addRooms = true;
-        var playerX = transform.position.z;
-        var removeRoomX = cam.transform.position.z - 50;
-        var addRoomX = transform.position.z + aheadLimitOffset;
-        float farthestRoomEndX = 0;
+        var playerZ = transform.position.z;
+        var removeRoomZ = cam.transform.position.z - 50;
+        var addRoomZ = transform.position.z + aheadLimitOffset;
+        float farthestRoomEndZ = 0;
 
-        // nextCenter and temp keep their values from the last room in the list, and those set
+        // nextCenter and prefabIndex keep their values from the last room in the list, and those set
         // where and what AddRoom spawns. Example: last room at z = 100 with a picked width of 50
         // gives nextCenter 150. With the player at z = 0 and aheadLimitOffset 250, nothing passes
         // 250, so a room is added at 150.
         foreach (var room in currentPlanes)
         {
 
-            temp = Random.Range(0, prefab.Length);
+            prefabIndex = Random.Range(0, prefab.Length);
             var roomWidth = room.transform.FindChild("GameObject").localScale.z;
-            width = prefab[temp].transform.FindChild("GameObject").localScale.z;
+            width = prefab[prefabIndex].transform.FindChild("GameObject").localScale.z;
             
             nextCenter = room.transform.position.z + width;
 
-            if (nextCenter > addRoomX)
+            if (nextCenter > addRoomZ)
                 addRooms = false;
-            if (nextCenter < removeRoomX)
+            if (nextCenter < removeRoomZ)
                 roomsToRemove.Add(room);
 
-            farthestRoomEndX = Mathf.Max(farthestRoomEndX, nextCenter);
+            farthestRoomEndZ = Mathf.Max(farthestRoomEndZ, nextCenter);
         }
 
         // Removal happens after the loop because a List cannot change during foreach.
@@ -66,7 +66,7 @@ public class Script : MonoBehaviour {
 
         if (addRooms)
             
-            AddRoom(nextCenter,temp);
+            AddRoom(nextCenter,prefabIndex);
     }
     // Update is called once per frame
     void Update() {
