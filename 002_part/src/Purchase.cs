@@ -121,7 +121,6 @@ float[] bikePosY = new float[6];
     }
 
     void ButtonShowing(){
-        int scr = PlayerPrefs.GetInt("db_score") ;
         BuyHeli = PlayerPrefs.GetInt(players[nextVal].name);
         print(nextVal +"Next---buyheli:"+BuyHeli);
         print(players[nextVal].name);
