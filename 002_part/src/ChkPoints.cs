@@ -428,8 +428,8 @@ public class ChkPoints : MonoBehaviour {
 
 
     /// <summary>
-    /// Completion is reached at count == checkpointCount - 1, not at checkpointCount. With 3 checkpoints it is set after two
-    /// collections, while entry [2] is still the active checkpoint.
+    /// Completion is reached at count == checkpointCount - 1, not at checkpointCount. With 3
+    /// checkpoints it is set after two collections, while entry [2] is still the active checkpoint.
     /// </summary>
     void Update () {
         if(count == checkpointCount-1){
